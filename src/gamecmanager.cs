@@ -572,9 +572,7 @@ public class gamecmanager : MonoBehaviour {
          int _tempLevel = PlayerPrefs.GetInt("level");
         _tempLevel++;
         PlayerPrefs.SetInt("_Level_Comp_" + _tempLevel, 1);
-        // This reads the key without a number suffix, which is not the key written on the line
-        // above.
-        Debug.Log(PlayerPrefs.GetInt("_Level_Comp"));
+        Debug.Log(PlayerPrefs.GetInt("_Level_Comp_" + _tempLevel));
     }
 
     public void LevelComp_Dialouge()
