@@ -168,7 +168,7 @@ namespace UnityEngine
         internal bool awoken, started;
 
         /// <summary>Runs the routine to its first yield at once, then on in game time.</summary>
-        public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
+        public void StartCoroutine(IEnumerator routine) { Engine.Step(this, routine); }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
@@ -345,9 +345,8 @@ namespace UnityEngine
             if (root.activeInHierarchy) Activated(root, true);
         }
 
-        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine) { Step(owner, routine); }
-
-        static void Step(MonoBehaviour owner, IEnumerator routine)
+        /// <summary>Runs the routine to its next yield and keeps it until the time it waits for.</summary>
+        internal static void Step(MonoBehaviour owner, IEnumerator routine)
         {
             try
             {
