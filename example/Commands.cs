@@ -45,7 +45,8 @@ public static class Commands
                 break;
             case "pref":
                 string value = string.Join(" ", word.Skip(2));
-                if (int.TryParse(value, out int n)) PlayerPrefs.SetInt(word[1], n);
+                if (word.Length == 2) Console.WriteLine("pref " + word[1] + " " + (PlayerPrefs.GetString(word[1]) != "" ? PlayerPrefs.GetString(word[1]) : PlayerPrefs.GetInt(word[1])));
+                else if (int.TryParse(value, out int n)) PlayerPrefs.SetInt(word[1], n);
                 else PlayerPrefs.SetString(word[1], value);
                 break;
             case "show":
@@ -68,7 +69,8 @@ public static class Commands
         foreach (GameObject go in GameObject.FindObjectsOfType(typeof(GameObject)))
         {
             string line = "  " + go.name;
-            if (go.tag == "Enemy") line += " at " + go.transform.position + " playing " + go.GetComponent<Animation>().clip;
+            if (go.tag == "Enemy") line += " at " + go.transform.position;
+            if (go.GetComponent<Animation>() != null) line += " playing " + go.GetComponent<Animation>().clip;
             if (go.GetComponent<Text>() != null) line += " text \"" + go.GetComponent<Text>().text + "\"";
             if (go.GetComponent<Slider>() != null) line += " value " + go.GetComponent<Slider>().value;
             if (go.GetComponent<Image>() != null) line += " colour " + go.GetComponent<Image>().color;

@@ -215,6 +215,7 @@ namespace UnityEngine
             objects.Clear();
             routines.Clear();
             destroying.Clear();
+            GUI.labels.Clear();
             Application.loadedLevel = index;
             Console.WriteLine("scene " + index + " " + scenes[index].name);
             loading = true;
