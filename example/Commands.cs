@@ -70,6 +70,7 @@ public static class Commands
         {
             string line = "  " + go.name;
             if (go.tag == "Enemy") line += " at " + go.transform.position;
+            if (go.transform.forward != Vector3.forward) line += " facing " + go.transform.forward;
             if (go.GetComponent<Animation>() != null) line += " playing " + go.GetComponent<Animation>().clip;
             if (go.GetComponent<Text>() != null) line += " text \"" + go.GetComponent<Text>().text + "\"";
             if (go.GetComponent<Slider>() != null) line += " value " + go.GetComponent<Slider>().value;
