@@ -250,13 +250,13 @@ namespace UnityEngine
                 foreach (MonoBehaviour behaviour in hit.transform.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(behaviour, "OnMouseDown", null);
             List<MonoBehaviour> behaviours = Found(typeof(MonoBehaviour)).Cast<MonoBehaviour>().ToList();
             foreach (MonoBehaviour behaviour in behaviours)
-                if (!behaviour.started && Running(behaviour))
+                if (!behaviour.started && behaviour.gameObject.activeInHierarchy)
                 {
                     behaviour.started = true;
                     Call(behaviour, "Start", null);
                 }
             foreach (MonoBehaviour behaviour in behaviours)
-                if (behaviour.started && Running(behaviour)) Call(behaviour, "Update", null);
+                if (behaviour.started && behaviour.gameObject.activeInHierarchy) Call(behaviour, "Update", null);
             foreach (var routine in routines.ToList())
                 if (routines.Contains(routine) && Time.time >= routine.resumeAt)
                 {
@@ -280,8 +280,6 @@ namespace UnityEngine
             Input.touches.Clear();
             if (pending != null) Load(pending.Value);
         }
-
-        static bool Running(MonoBehaviour behaviour) { return behaviour.gameObject.activeInHierarchy && objects.Contains(behaviour.gameObject); }
 
         /// <summary>The object and its children; with activeOnly, only those active under it.</summary>
         internal static IEnumerable<GameObject> Tree(GameObject go, bool activeOnly = false)
