@@ -104,7 +104,7 @@ public static class Scenes
         // The spawned rifleman walks right of the levels' enemies, out of their line of fire.
         spawner.enemy = new[] { Engine.Prefab(Enemy(7, null, game.player.transform)) };
         spawner.spawnPoints = new[] { Make("SpawnPoint", 31, 0, 36).transform, Make("SpawnPoint", 39, 0, 36).transform };
-        Make("Helicopter", 0, 20, 60).AddComponent<helirotate>().speed = 10;
+        Make("Helicopter", 0, 20, 60).AddComponent<helirotate>().speed = 90;
         Make("AdCaller").AddComponent<AdCaller>();
     }
 
@@ -118,14 +118,14 @@ public static class Scenes
         enemy.AddComponent<Collider>().radius = 1;
         enemy.AddComponent<Animation>();
         GameObject point = Make("Waypoint", x + 4, 0, 30, level);
-        GameObject[] points = { point, Make("Waypoint", x - 4, 0, 30, level), point };
+        GameObject[] points = { point, Make("Waypoint", x - 4, 0, 30, level) };
         if (n % 2 == 1)
         {
             wayPoints1 rifleman = enemy.AddComponent<wayPoints1>();
             rifleman.Player = player;
             rifleman.Points = points;
             rifleman.stop = 0.5f;
-            rifleman.attackDamage = 0.05f;
+            rifleman.attackDamage = 5;
             rifleman.Spark = Make("Spark", parent: enemy.transform);
         }
         else
@@ -135,8 +135,7 @@ public static class Scenes
             runner.Points = points;
             runner.PlayerDirection = player.gameObject;
             runner.Anims = new[] { "Shot_Rifle", "Down" };
-            // One frame's run (moveSpeed 3) short of 2 units, so that a runner fires in one frame.
-            runner.stop = 2 - 3 * Engine.step;
+            runner.stop = 1;
             runner.attackDamage = 10;
         }
         return enemy;
@@ -168,7 +167,7 @@ public static class Scenes
         for (int level = 1; level <= 5; level++)
             for (int n = 1; n <= 5; n++)
                 Make((level == 1 ? "" : "L" + level) + "obj" + n, (n - 3) * 3, (3 - level) * 3, 20).AddComponent<Collider>().radius = 1;
-        GameObject lose = Make("LoseMarker", 0, -9, 20);
+        GameObject lose = Make("LoseMarker", 12, 3, 20);
         lose.AddComponent<Collider>().radius = 1;
         lose.AddComponent<LoseScript>();
     }

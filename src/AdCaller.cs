@@ -7,7 +7,7 @@ using ChartboostSDK;
 public class AdCaller : MonoBehaviour
 {
     InterstitialAd interstitial;
-    public bool banner_InGame;
+    public static bool banner_InGame;
 
     void Start()
     {
@@ -46,6 +46,7 @@ public class AdCaller : MonoBehaviour
             if (interstitial.IsLoaded())
             {
                 interstitial.Show();
+                ShowInt();
             }
 
             PlayerPrefs.SetInt("Pause", 0);
@@ -56,6 +57,7 @@ public class AdCaller : MonoBehaviour
             if (interstitial.IsLoaded())
             {
                 interstitial.Show();
+                ShowInt();
             }
 
             PlayerPrefs.SetInt("GameOverAd", 0);
@@ -66,6 +68,7 @@ public class AdCaller : MonoBehaviour
             if (interstitial.IsLoaded())
             {
                 interstitial.Show();
+                ShowInt();
             }
 
             PlayerPrefs.SetInt("ShowAd", 0);

@@ -212,7 +212,7 @@ public class gamecmanager : MonoBehaviour {
         healthSlider.value = currentHealth;
         Debug.Log(amount);
         Debug.Log("Current hp"+ currentHealth);
-        // isDead makes the fail dialogue start once even though enemies keep hitting every frame
+        // isDead makes the fail dialogue start once even though enemies keep hitting
         // below zero.
         if (currentHealth <= 0f && !isDead)
         {
@@ -253,11 +253,10 @@ public class gamecmanager : MonoBehaviour {
             {
                 go.SendMessage("Shoot_Player");
             }  
+        }
 
-            // This check sits inside the loop, so it runs once per scanned object. When the target
-            // is reached, completion is triggered on each pass of the loop for that kill. The kill
-            // counts here repeat the targets set in Assign_LevelValues and must be kept in step
-            // with them.
+            // The kill counts here repeat the targets set in Assign_LevelValues and must be kept
+            // in step with them.
             if (PlayerPrefs.GetInt("level") == 1)
             {
                 if (kill_count == 2)
@@ -338,8 +337,6 @@ public class gamecmanager : MonoBehaviour {
                     ALLGameComp_Dialouge();
                 }
             }
-
-		}	
 	}
 
 

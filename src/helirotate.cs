@@ -16,9 +16,8 @@ public class helirotate : MonoBehaviour
 		// Update is called once per frame
 		void Update () 
 		{
-						// Turns speed degrees each frame around up; deltaTime scales only the
-						// axis.
-						transform.gameObject.transform.Rotate(Vector3.up * Time.deltaTime, speed);
+						// Turns speed degrees a second around up.
+						transform.gameObject.transform.Rotate(Vector3.up, speed * Time.deltaTime);
 
 		}
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Enemy that walks between waypoints and, once alerted, faces the player and hits them every
-/// frame.
+/// timeBetweenAttacks seconds.
 /// </summary>
 public class wayPoints1 : MonoBehaviour {
 
@@ -81,9 +81,8 @@ public class wayPoints1 : MonoBehaviour {
 			{		
 
 			index++;
-			// The last point is never targeted. After Points[Length-2] is reached, Start resets
-			// the route to point 0.
-			if(index > Points.Length -2)
+			// After the last point is reached, Start resets the route to point 0.
+			if(index > Points.Length -1)
 			{	
 				Start();
 
@@ -108,9 +107,12 @@ public class wayPoints1 : MonoBehaviour {
             myTransform.LookAt (Player.transform.position);
 			animation.Play("Shot_Rifle");	
             Spark.SetActive(true);
-            // TakeDamage runs once per frame here, so the damage scales with frame rate.
-            // timeBetweenAttacks is not used.
-            Decrese_Hp();                     
+            // One hit every timeBetweenAttacks seconds of game time.
+            if (Time.time >= next)
+            {
+                next = Time.time + timeBetweenAttacks;
+                Decrese_Hp();
+            }
         }
 
 

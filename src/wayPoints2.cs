@@ -26,6 +26,7 @@ public class wayPoints2 : MonoBehaviour {
 
 	public static bool Attack;
     public bool shooting = false;
+    bool attacking = false;
 	public float attackDamage;
 	public float timeBetweenAttacks = 0.5f;              
 
@@ -84,7 +85,7 @@ public class wayPoints2 : MonoBehaviour {
 			{		
 
 			index++;
-			if(index > Points.Length -2)
+			if(index > Points.Length -1)
 			{	
 				Start();
 
@@ -115,10 +116,10 @@ public class wayPoints2 : MonoBehaviour {
                 myTransform.position += myTransform.forward * moveSpeed * Time.deltaTime;
 
                 myTransform.GetComponent<Animation>().Play("Run_Rifle",PlayMode.StopAll);
-                // At 2 units or closer, a new AttackAnims coroutine starts on every frame, so
-                // several of them can run at once.
-                if (range <= 2 && GameObject.FindWithTag("Enemy"))
+                // At 2 units or closer, AttackAnims starts once; it then restarts itself.
+                if (range <= 2 && GameObject.FindWithTag("Enemy") && !attacking)
                 {
+                    attacking = true;
                     StartCoroutine(AttackAnims());
                 }
             }

@@ -21,15 +21,15 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void AlertedRiflemanFacesAndHurtsThePlayerEveryFrame()
+    public void AlertedRiflemanFacesAndHurtsThePlayerEveryHalfSecond()
     {
-        Start(1, "pref level 1", "wait 0.1", "send Rifleman1 Shoot_Player", "wait 1");
+        Start(1, "pref level 1", "wait 0.1", "send Rifleman1 Shoot_Player", "wait 0.9");
         Transform rifleman = Find("Rifleman1").transform;
         float distance = Vector3.Distance(rifleman.position, game.player.transform.position);
         Assert.True(Vector3.Distance(rifleman.position + rifleman.forward * distance, game.player.transform.position) < 0.01f);
         Assert.Equal("Shot_Rifle", rifleman.GetComponent<Animation>().clip);
         Assert.NotNull(Find("Spark"));
-        Assert.Equal(100 - 33 * 0.05, game.currentHealth, 3);
+        Assert.Equal(90, game.currentHealth);
     }
 
     [Fact]
@@ -40,12 +40,12 @@ public class EnemyTests : Play
         Assert.Equal("Run_Rifle", runner.clip);
         Do("wait 10");
         Assert.Equal(90, game.currentHealth);
-        Assert.Equal("Shot_Rifle", runner.clip);
         Do("wait 3");
         Assert.Equal("Down", runner.clip);
         Assert.Equal(90, game.currentHealth);
         Do("wait 5");
         Assert.Equal(80, game.currentHealth);
+        Assert.Equal("Shot_Rifle", runner.clip);
     }
 
     [Fact]
@@ -95,14 +95,14 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void HelicopterTurnsSpeedDegreesAFrameAroundUp()
+    public void HelicopterTurnsSpeedDegreesASecondAroundUp()
     {
         Start(1, "pref level 1", "wait 0.1");
         Transform helicopter = Find("Helicopter").transform;
         Vector3 before = helicopter.forward;
-        Engine.Frame();
+        Do("wait 1");
         Vector3 after = helicopter.forward;
-        Assert.InRange(System.Math.Acos(before.x * after.x + before.y * after.y + before.z * after.z) * 180 / System.Math.PI, 9.99, 10.01);
+        Assert.InRange(System.Math.Acos(before.x * after.x + before.y * after.y + before.z * after.z) * 180 / System.Math.PI, 89.9, 90.1);
         Assert.Equal(0, after.y, 5);
     }
 }

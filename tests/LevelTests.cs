@@ -71,6 +71,7 @@ public class LevelTests : Play
         StartLevel(1);
         Shoot("Rifleman1", "Runner2");
         Assert.Equal(1, PlayerPrefs.GetInt("_Level_Comp_2"));
+        Assert.Single(log.ToString().Split('\n'), line => line.Trim() == "1");
         Assert.Null(Find("LevelComplete"));
         Do("wait 2");
         Assert.NotNull(Find("LevelComplete"));

@@ -39,7 +39,7 @@ public class ObjectiveModeTests : Play
         var label = Assert.Single(GUI.labels);
         Assert.Equal("Lose", label.text);
         Vector3 marker = Camera.main.WorldToScreenPoint(Find("LoseMarker").transform.position);
-        Assert.Equal(new Rect(marker.x - 50, marker.y + 100, 100, 50), label.position);
+        Assert.Equal(new Rect(marker.x - 50, Screen.height - marker.y + 100, 100, 50), label.position);
         Do("tap LoseMarker");
         Assert.Equal("Level Select", Engine.scenes[Application.loadedLevel].name);
         Assert.NotNull(Find("LevelSlection"));

@@ -12,13 +12,14 @@ using Xunit;
 /// </summary>
 public abstract class Play
 {
-    protected StringWriter output = new StringWriter();
+    protected StringWriter output = new StringWriter(), log = new StringWriter();
 
     protected Play()
     {
         Console.SetOut(output);
-        Console.SetError(TextWriter.Null);
+        Console.SetError(log);
         PlayerPrefs.DeleteAll();
+        AdCaller.banner_InGame = false;
         Time.timeScale = 1;
         Engine.quit = false;
         Scenes.Register();

@@ -15,9 +15,9 @@ public class LoseScript : MonoBehaviour {
 	
 	void OnGUI ()
 	{
-		// The label is placed 100 pixels offset from the object's screen position.
+		// The label is placed 100 pixels under the object's screen position; GUI y counts from the top.
 		Vector3 cur = Camera.main.WorldToScreenPoint(transform.position);
-		GUI.Label(new Rect(cur.x - 50, cur.y + 100, 100, 50), "Lose");
+		GUI.Label(new Rect(cur.x - 50, Screen.height - cur.y + 100, 100, 50), "Lose");
 	}
 }
 }
