@@ -12,7 +12,7 @@ public class AdCaller : MonoBehaviour
     void Start()
     {
         Chartboost.cacheInterstitial(CBLocation.Default);
-        Advertisement.Initialize("UNITY_ADS_GAME_ID", true.Equals(true));
+        Advertisement.Initialize("UNITY_ADS_GAME_ID", true);
         HeyzapAds.start("", HeyzapAds.FLAG_NO_OPTIONS);
         HZVideoAd.fetch("default");
         if (Application.loadedLevel == 0 && banner_InGame == false)
