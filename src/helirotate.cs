@@ -17,7 +17,7 @@ public class helirotate : MonoBehaviour
 		void Update () 
 		{
 						// Turns speed degrees a second around up.
-						transform.gameObject.transform.Rotate(Vector3.up, speed * Time.deltaTime);
+						transform.Rotate(Vector3.up, speed * Time.deltaTime);
 
 		}
 
