@@ -104,10 +104,9 @@ public class wayPoints2 : MonoBehaviour {
 
 		} else if (Attack == true) {
             
-            // This local shadows the range field. Chasing happens only while the enemy is between
-            // stop and range2 from the player.
-            float range = Vector3.Distance(myTransform.position, Player.position);
-            if (range <= range2 && range >= stop)
+            // Chasing happens only while the enemy is between stop and range2 from the player.
+            float distance = Vector3.Distance(myTransform.position, Player.position);
+            if (distance <= range2 && distance >= stop)
             {
                 myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(Player.position - myTransform.position), rotationSpeed * Time.deltaTime);
 
@@ -117,7 +116,7 @@ public class wayPoints2 : MonoBehaviour {
 
                 myTransform.GetComponent<Animation>().Play("Run_Rifle",PlayMode.StopAll);
                 // At 2 units or closer, AttackAnims starts once; it then restarts itself.
-                if (range <= 2 && GameObject.FindWithTag("Enemy") && !attacking)
+                if (distance <= 2 && GameObject.FindWithTag("Enemy") && !attacking)
                 {
                     attacking = true;
                     StartCoroutine(AttackAnims());
