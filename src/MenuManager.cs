@@ -21,7 +21,7 @@ public Slider zoom_slider;
 		{
 				// The first Gun found is used; with none in the scene this throws.
 				Gun aGun = (Gun) FindObjectOfType(typeof(Gun));
-				aGun.GetComponent<Gun>().Shoot();
+				aGun.Shoot();
 
 				foreach (GameObject allEnemy in  FindObjectsOfType(typeof(GameObject)) as GameObject[])
 				{
@@ -38,7 +38,7 @@ public Slider zoom_slider;
 
 				Gun camera_zoom = (Gun) FindObjectOfType(typeof(Gun)); 
 				// Truncates: 2.7 becomes 2.
-				camera_zoom.GetComponent<Gun>().slider((int)zoom_slider.value);                                                                                                                                                                                                                                         //Zoom in the Camera for Scope Mode
+				camera_zoom.slider((int)zoom_slider.value);                                                                                                                                                                                                                                         //Zoom in the Camera for Scope Mode
 
 				
 		}
